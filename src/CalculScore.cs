@@ -33,8 +33,8 @@ public class CalculScore : MonoBehaviour {
             if(DATA.instance.lvlMaxAtteint == DATA.instance.numerolvl)
                 PlayerPrefs.SetInt("lvlMaxAtteint", DATA.instance.numerolvl + 1);
 
-            // The int cast applies to fuelRestant before the division, so the ratio is 0 unless
-            // the tank is full; for example, 150/200 gives 0 and 200/200 gives 3000.
+            // The int cast only drops fuelRestant's fraction: fuelMax is a float, so the division
+            // keeps its fraction; for example, 150/200 gives 2250 and 200/200 gives 3000.
             DATA.instance.scoreFuel = ((int)DATA.instance.fuelRestant / DATA.instance.fuelMax) * 3000;
             DATA.instance.scoreFuel = (int)DATA.instance.scoreFuel;
             // Accuracy is inverse to the miss distance: at 2 units it gives 5000, at 20 it gives

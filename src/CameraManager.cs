@@ -4,6 +4,7 @@ public class CameraManager : MonoBehaviour {
     public GameObject cameraPrincipale;
     public GameObject cameraFinnish;
     bool replacementCamera = true;
+    GameObject vaisseauLance;
 
 
 
@@ -28,11 +29,12 @@ public class CameraManager : MonoBehaviour {
         if (DATA.instance.isLaunch == true && replacementCamera == true)
         {
             replacementCamera = false;
+            vaisseauLance = GenerationVaisseau.instance.vaisseauGenerate;
         }
 
-        // After a launch ends, the camera is realigned on y and z with the new ship;
-        // replacementCamera makes this happen once per flight.
-        if (DATA.instance.isLaunch == false && replacementCamera == false)
+        // After a launch ends, the camera is realigned on y and z with the new ship once it has
+        // replaced the launched one; replacementCamera makes this happen once per flight.
+        if (DATA.instance.isLaunch == false && replacementCamera == false && GenerationVaisseau.instance.vaisseauGenerate != vaisseauLance)
         {
             cameraPrincipale.transform.position = new Vector3(cameraPrincipale.transform.position.x, GenerationVaisseau.instance.vaisseauGenerate.transform.position.y, GenerationVaisseau.instance.vaisseauGenerate.transform.position.z);
 
