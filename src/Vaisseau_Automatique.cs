@@ -28,7 +28,7 @@ public class Vaisseau_Automatique : MonoBehaviour {
     }
 	void FixedUpdate () {
 
-      
+            speed = gameObject.GetComponent<Rigidbody>().velocity.magnitude*10;
             // No minimum speed check, so a stationary ship gives a zero direction here.
             Vector3 direction = (transform.position - positionPrec).normalized;
             transform.rotation = Quaternion.LookRotation(direction);
@@ -54,8 +54,6 @@ public class Vaisseau_Automatique : MonoBehaviour {
 
             if (CrossPlatformInputManager.GetAxis("Horizontal") < -0.3f)
             {
-                // Uses this class's own static speed, which nothing shown here sets, so turning
-                // depends on it being set elsewhere.
                 GetComponent<Rigidbody>().AddRelativeTorque(Vector3.right * speed * Time.deltaTime, ForceMode.Acceleration);
                 particlesDic["LFlamme2"].enableEmission = true;
             }

@@ -8,7 +8,6 @@ public class NiveauTests
 {
     static string Texte(Hote hote, string nom) => hote.Trouver(nom).GetComponent<Text>().text;
     static Rigidbody Corps(GameObject objet) => objet.GetComponent<Rigidbody>();
-    static void Proche(Vector3 attendu, Vector3 valeur) => Assert.InRange((attendu - valeur).magnitude, 0, 0.01f);
     static ParticleSystem Flamme(string nom) => Partie.Vaisseau.transform.FindChild(nom).GetComponent<ParticleSystem>();
 
     [Fact]
@@ -88,9 +87,9 @@ public class NiveauTests
         var hote = Partie.AuNiveau();
         var camera = hote.Trouver("CameraPrincipale").transform;
         hote.Jouer("mouse 960 540 down", "frames 1", "mouse 1440 810", "frames 10");
-        Proche(new Vector3(60, 10, 10), camera.position);
+        Partie.Proche(new Vector3(60, 10, 10), camera.position);
         hote.Jouer("frames 600", "mouse 1440 810 up");
-        Proche(new Vector3(60, 120, 200), camera.position);
+        Partie.Proche(new Vector3(60, 120, 200), camera.position);
         hote.Jouer("scroll 0.1", "frames 30");
         Assert.InRange(camera.position.x, 20, 59);
         hote.Jouer("scroll -10", "frames 600");
@@ -141,7 +140,7 @@ public class NiveauTests
         var point = Partie.Vaisseau.transform.position;
         hote.Jouer("frames 110");
         Assert.True(DATA.instance.impact);
-        Proche(point, Partie.Vaisseau.transform.position);
+        Partie.Proche(point, Partie.Vaisseau.transform.position);
         Assert.True(hote.Visible("ExplosionFin"));
         Assert.Equal((hote.Trouver("Cible").transform.position - point).magnitude, DATA.instance.distanceImpact, 3);
         Assert.Equal(STATE.JEU, State_Machine.instance.state);

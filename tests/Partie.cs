@@ -44,6 +44,7 @@ static class Partie
     public static void Gagner(this Hote hote) => hote.Jouer("axis Vertical 1", "frames 120", "axis Vertical 0",
         "press Jump", "frames 1", "release Jump", "frames 170", "hit Arrivee Vaisseau", "frames 130");
 
+    public static void Proche(Vector3 attendu, Vector3 valeur) => Assert.InRange((attendu - valeur).magnitude, 0, 0.01f);
     public static bool Visible(this Hote hote, string nom) => hote.Trouver(nom).activeInHierarchy;
     public static GameObject Vaisseau => GenerationVaisseau.instance.vaisseauGenerate;
 }
