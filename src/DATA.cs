@@ -67,6 +67,7 @@ public class DATA : MonoBehaviour {
             bestScoreLvl_7 = PlayerPrefs.GetFloat("BestScoreLvl_7");
             bestScoreLvl_8 = PlayerPrefs.GetFloat("BestScoreLvl_8");
             bestScoreLvl_9 = PlayerPrefs.GetFloat("BestScoreLvl_9");
+            bestScoreLvl_10 = PlayerPrefs.GetFloat("BestScoreLvl_10");
             // lvlMaxAtteint is compared with numerolvl in CalculScore to decide whether to unlock
             // the next level.
             lvlMaxAtteint = PlayerPrefs.GetInt("lvlMaxAtteint");

@@ -40,8 +40,9 @@ public class State_Win : MonoBehaviour {
 
         DATA.instance.scoreEnCours = 0;
 
-        // If this passes the last level, State_Jeu's loader sends the player back to selection.
-        DATA.instance.numerolvl++;
+        // Past the last level the index stays on the final one, which selection then shows.
+        if (DATA.instance.numerolvl < DATA.instance.lvlmax - 1)
+            DATA.instance.numerolvl++;
         State_Machine.instance.state = STATE.MENU;
     }
 

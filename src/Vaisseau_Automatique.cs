@@ -29,9 +29,10 @@ public class Vaisseau_Automatique : MonoBehaviour {
 	void FixedUpdate () {
 
             speed = gameObject.GetComponent<Rigidbody>().velocity.magnitude*10;
-            // No minimum speed check, so a stationary ship gives a zero direction here.
+            // A stationary ship gives a zero direction and keeps its heading.
             Vector3 direction = (transform.position - positionPrec).normalized;
-            transform.rotation = Quaternion.LookRotation(direction);
+            if (direction != Vector3.zero)
+                transform.rotation = Quaternion.LookRotation(direction);
       
 
             particlesDic["GFlamme"].enableEmission = true;

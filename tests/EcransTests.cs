@@ -59,7 +59,7 @@ public class EcransTests
     }
 
     [Fact]
-    public void ApresLeDernierNiveauContinuerRameneALaSelection()
+    public void ApresLeDernierNiveauContinuerOuQuitterRameneALaSelection()
     {
         var hote = Partie.AuNiveau(5, Partie.Prefs("lvlMaxAtteint=4"));
         hote.Gagner();
@@ -68,6 +68,12 @@ public class EcransTests
         Assert.Equal(4, DATA.instance.numerolvl);
         Assert.False(Bouton(hote, "Lvl5").interactable);
         Assert.True(hote.Visible("CameraCanvas"));
+
+        hote.Jouer("click Valider", "frames 3");
+        hote.Gagner();
+        hote.Jouer("click Quitter", "frames 2", "click Jouer", "frames 3");
+        Assert.Equal(4, DATA.instance.numerolvl);
+        Assert.False(Bouton(hote, "Lvl5").interactable);
     }
 
     [Fact]
