@@ -14,9 +14,9 @@ public class State_Selection_Lvl : MonoBehaviour {
 	void Start () {
         // Level one is preselected at start, matching precNumeroLvl's default of zero.
         lvlButtons[0].interactable = false;
-        ColorBlock colors = lvlButtons[0].GetComponent<Button>().colors;
+        ColorBlock colors = lvlButtons[0].colors;
         colors.disabledColor = Color.green;
-        lvlButtons[0].GetComponent<Button>().colors = colors;
+        lvlButtons[0].colors = colors;
     }
 
     public void Retour()
@@ -60,9 +60,9 @@ public class State_Selection_Lvl : MonoBehaviour {
             lvlButtons[DATA.instance.numerolvl].interactable = false;
             if (lvlButtons[DATA.instance.numerolvl] != null)
             {
-                ColorBlock colors = lvlButtons[DATA.instance.numerolvl].GetComponent<Button>().colors;
+                ColorBlock colors = lvlButtons[DATA.instance.numerolvl].colors;
                 colors.disabledColor = Color.green;
-                lvlButtons[DATA.instance.numerolvl].GetComponent<Button>().colors = colors;
+                lvlButtons[DATA.instance.numerolvl].colors = colors;
 
             }
 
