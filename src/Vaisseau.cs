@@ -98,7 +98,7 @@ public class Vaisseau : MonoBehaviour {
             }
 
         // Stored after all forces so the next step measures one physics step of movement.
-        positionPrec = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+        positionPrec = transform.position;
     }
 
 }

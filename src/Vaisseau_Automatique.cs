@@ -78,7 +78,7 @@ public class Vaisseau_Automatique : MonoBehaviour {
             }
         
 
-        positionPrec = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+        positionPrec = transform.position;
     }
 
 }
